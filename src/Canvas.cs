@@ -241,7 +241,7 @@ namespace eAbjed
 		{
 			// Layout starts at the top right. Each slot is 32 px plus a 1 px gap, and elements
 			// move leftward.
-			Point snPosition = new Point(Width - 32, Offset);
+			Point slotPosition = new Point(Width - 32, Offset);
 			Int32 lastElementX = 0; // last Canvas element X position
 
 			for(int i = 0; i < elementList.Count; i++)
@@ -262,24 +262,24 @@ namespace eAbjed
 					// Checks if the next allocated image element will exceed any space left. Create a new
 					// line if needed.
 					//
-					lastElementX = (Int32)(snPosition.X - freeSpace.Width - Offset);
+					lastElementX = (Int32)(slotPosition.X - freeSpace.Width - Offset);
 					// A new line starts when the slot after this one would begin at or left of x =
 					// 0. With Width 100, elements go to x 68 and 35. The third would sit at 2, but
 					// 2 - 33 is negative, so it moves to x 68, y 34 (1 + 32 + 1).
 					if (lastElementX <= 0)
-						snPosition = new Point(Width - 32, snPosition.Y + (Int32)(freeSpace.Height) + Offset);
+						slotPosition = new Point(Width - 32, slotPosition.Y + (Int32)(freeSpace.Height) + Offset);
 				}
 
 				//
 				// Once the allocation is calculated, draw the image
 				//
-              e.Graphics.DrawImage(img, snPosition);
+              e.Graphics.DrawImage(img, slotPosition);
 
 				//
 				// Calculate the next empty and free space
 				//
-				lastElementX = (Int32)(snPosition.X - freeSpace.Width - Offset) ; 
-              snPosition   = new Point(lastElementX, snPosition.Y);
+				lastElementX = (Int32)(slotPosition.X - freeSpace.Width - Offset) ; 
+              slotPosition = new Point(lastElementX, slotPosition.Y);
 			}
 
             base.OnPaint(e);
